@@ -14,9 +14,7 @@ public class Bthome : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		GameObject g = GameObject.Find("Container");
-		// This declares a local that shadows the gScript field, so the found component is
-		// discarded and fadeAndLaunch uses the inspector-assigned field.
-		GameScript gScript = (GameScript)g.GetComponent(typeof(GameScript));
+		gScript = (GameScript)g.GetComponent(typeof(GameScript));
 	}
 	
 	// Update is called once per frame
