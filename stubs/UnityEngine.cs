@@ -60,7 +60,7 @@ namespace UnityEngine {
 
 	public class GUITexture : Component {
 		public Color color = new Color { a = 1 };
-		public float x, y, width, height; // screen rectangle, in pixels
+		public float x, y, width, height; // screen pixels
 		public bool HitTest(Vector3 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 	}
 
@@ -108,8 +108,9 @@ namespace UnityEngine {
 		}
 
 		public static void NewScene() {
-			GameObject.all.Clear(); waiting.Clear(); Gizmos.wireSpheres.Clear(); Application.levelsLoaded.Clear();
+			GameObject.all.Clear(); waiting.Clear(); Application.levelsLoaded.Clear();
 			Time.time = 0; Application.platform = RuntimePlatform.LinuxPlayer;
+			Input.touches = new Touch[0]; Input.key = null; Input.mouseButtonDown = false;
 		}
 	}
 

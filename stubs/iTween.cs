@@ -1,4 +1,4 @@
-// Small working replacement for the iTween tweening library, written from the game's calls.
+// Small working replacement for the iTween library, written from the game's calls.
 using System;
 using System.Collections;
 using UnityEngine;

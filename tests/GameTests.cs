@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Program;
 
-// One class, as the tests share the engine's state and must not run in parallel.
+// One class: the tests share the engine's state.
 public class GameTests {
 	public GameTests() { Build(); Run(0.5f); }
 
