@@ -32,6 +32,7 @@ public static class Program {
 		home.Logo = Add<GUITexture>("Logo");
 		home.Instructions = Add<GUITexture>("Instructions");
 		mole = Add<Mole>("Mole").transform;
+		mole.position = Vector3.up * 2;
 		spinner = Add<AutoRot>("Spinner").transform;
 	}
 

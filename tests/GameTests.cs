@@ -84,11 +84,11 @@ public class GameTests {
 	[Fact]
 	public void TheMoleRisesThreeAfterASecondAndComesBack() {
 		Run(0.5f);
-		Assert.Equal(0, mole.position.y);
+		Assert.Equal(2, mole.position.y);
 		Run(2);
-		Assert.Equal(3, mole.position.y, 1);
+		Assert.Equal(5, mole.position.y, 1);
 		Run(2);
-		Assert.Equal(0, mole.position.y, 1);
+		Assert.Equal(2, mole.position.y, 1);
 	}
 
 	[Fact]
