@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// The host's part: builds the scene, runs the frames, plays the input and prints what the scripts do.
+// The host's part: builds the scene, plays the input and prints what the scripts do.
 public static class Program {
 	public static GameScript game;
 	public static Bthome home;

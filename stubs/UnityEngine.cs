@@ -68,9 +68,8 @@ namespace UnityEngine {
 		internal bool started;
 		public GUITexture guiTexture => (GUITexture)gameObject.GetComponent(typeof(GUITexture));
 		public void StartCoroutine(IEnumerator routine) { Engine.Resume(routine); }
-		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
-			return new GameObject(original.name + "(Clone)") { transform = { position = position } };
-		}
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+			=> new GameObject(original.name + "(Clone)") { transform = { position = position } };
 		// As Unity does: by name, private ones too.
 		internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 	}
@@ -141,7 +140,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random generator = new System.Random();
+		static System.Random generator = new();
 		public static int Range(int min, int max) => generator.Next(min, max);
 	}
 

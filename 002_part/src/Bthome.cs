@@ -19,6 +19,7 @@ public class Bthome : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
+		if (guiTexture.color.a == 0) return;
 		// On phones and tablets only touches count, and a press registers only on the frame the
 		// touch begins over the button.
 		if ( Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android ) 
