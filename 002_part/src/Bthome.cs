@@ -31,11 +31,10 @@ public class Bthome : MonoBehaviour {
 					// ajout de ce bout de code quand on appuie sur la touche space avant que l'état "alive" soit passé à true
 					// cela permet de rendre le boutton invisible au cas où la touche espace est enfoncée
 					// comme la variable alive passe à true au bout de 2,3 sec il aurait alrs sauté au premier tap sur l'écran
-					int vAlpha = 0;
 					// Hides the button at once so a second tap during the start delay does not
 					// look like a live button.
 					Color Temp = guiTexture.color;
-					Temp.a = vAlpha;
+					Temp.a = 0;
 					guiTexture.color = Temp;
 					fadeAndLaunch();
 				}
@@ -46,9 +45,8 @@ public class Bthome : MonoBehaviour {
 			// ajout de ce bout de code quand on appuie sur la touche espace avant que l'état "alive" soit passé à true
 			// cela permet de rendre le boutton invisible au cas où la touche espace est enfoncée
 			// comme la variable alive passe à true au bout de 2,3 sec il aurait alrs sauté au premier tap sur l'écran
-			int vAlpha = 0;
 			Color Temp = guiTexture.color;
-			Temp.a = vAlpha;
+			Temp.a = 0;
 			guiTexture.color = Temp;
 			fadeAndLaunch();
 		}
@@ -61,21 +59,18 @@ public class Bthome : MonoBehaviour {
 		// seconds before deactivating the logo and button.
 		StartCoroutine(gScript.delayedStart());
 		// hide bouton play
-		int instAlpha = 0;
 		Color tempInst = BtPlay.color;
-		tempInst.a = instAlpha;
+		tempInst.a = 0;
 		BtPlay.color = tempInst;
 		
 		// hide logo
-		int logoAlpha = 0;
 		Color tempLogo = Logo.color;
-		tempLogo.a = logoAlpha;
+		tempLogo.a = 0;
 		Logo.color = tempLogo;
 		
 		// Instructions
-		int ButPlayAlpha = 0;
 		Color tempBut = Instructions.color;
-		tempBut.a = ButPlayAlpha;
+		tempBut.a = 0;
 		Instructions.color = tempBut;
 	
 		StartCoroutine(HideGui());
