@@ -59,9 +59,9 @@ public class Bthome : MonoBehaviour {
 		// seconds before deactivating the logo and button.
 		StartCoroutine(gScript.delayedStart());
 		// hide bouton play
-		Color tempInst = BtPlay.color;
-		tempInst.a = 0;
-		BtPlay.color = tempInst;
+		Color tempPlay = BtPlay.color;
+		tempPlay.a = 0;
+		BtPlay.color = tempPlay;
 		
 		// hide logo
 		Color tempLogo = Logo.color;
@@ -69,9 +69,9 @@ public class Bthome : MonoBehaviour {
 		Logo.color = tempLogo;
 		
 		// Instructions
-		Color tempBut = Instructions.color;
-		tempBut.a = 0;
-		Instructions.color = tempBut;
+		Color tempInst = Instructions.color;
+		tempInst.a = 0;
+		Instructions.color = tempInst;
 	
 		StartCoroutine(HideGui());
 	}
